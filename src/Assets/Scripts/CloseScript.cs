@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CloseScript : MonoBehaviour
+{
+    public void Exit()
+    {
+        Application.Quit();
+    }
+
+}

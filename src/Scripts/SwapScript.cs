@@ -1,0 +1,285 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SwapScript : MonoBehaviour
+{
+    //Asets of all cards
+    public Sprite cardSpades2;
+    public Sprite cardSpades3;
+    public Sprite cardSpades4;
+    public Sprite cardSpades5;
+    public Sprite cardSpades6;
+    public Sprite cardSpades7;
+    public Sprite cardSpades8;
+    public Sprite cardSpades9;
+    public Sprite cardSpades10;
+    public Sprite cardSpadesJ;
+    public Sprite cardSpadesQ;
+    public Sprite cardSpadesK;
+    public Sprite cardSpadesA;
+    public Sprite cardHearts2;
+    public Sprite cardHearts3;
+    public Sprite cardHearts4;
+    public Sprite cardHearts5;
+    public Sprite cardHearts6;
+    public Sprite cardHearts7;
+    public Sprite cardHearts8;
+    public Sprite cardHearts9;
+    public Sprite cardHearts10;
+    public Sprite cardHeartsJ;
+    public Sprite cardHeartsQ;
+    public Sprite cardHeartsK;
+    public Sprite cardHeartsA;
+    public Sprite cardDiamonds2;
+    public Sprite cardDiamonds3;
+    public Sprite cardDiamonds4;
+    public Sprite cardDiamonds5;
+    public Sprite cardDiamonds6;
+    public Sprite cardDiamonds7;
+    public Sprite cardDiamonds8;
+    public Sprite cardDiamonds9;
+    public Sprite cardDiamonds10;
+    public Sprite cardDiamondsJ;
+    public Sprite cardDiamondsQ;
+    public Sprite cardDiamondsK;
+    public Sprite cardDiamondsA;
+    public Sprite cardClubs2;
+    public Sprite cardClubs3;
+    public Sprite cardClubs4;
+    public Sprite cardClubs5;
+    public Sprite cardClubs6;
+    public Sprite cardClubs7;
+    public Sprite cardClubs8;
+    public Sprite cardClubs9;
+    public Sprite cardClubs10;
+    public Sprite cardClubsJ;
+    public Sprite cardClubsQ;
+    public Sprite cardClubsK;
+    public Sprite cardClubsA;
+
+    string[] cards = { "2", "3", "4", "5", "6", "7", "8", "9", "10", "J", "Q", "K", "A" };
+
+    string[] suit = { "clubs", "diamonds", "hearts", "spades" };
+
+    Dictionary<string,Sprite> combosSprites = new Dictionary<string,Sprite>();
+
+    string combo = "combo";
+
+    int randomCard;
+
+    int randomSuit;
+
+    public int[] anteSliderMarkers = { 10, 25, 50, 100 };
+
+    public int anteValue;
+
+    public Slider anteSlider;
+
+    public int balance;
+
+    public Text balanceText;
+
+    public SpriteRenderer counter1;
+
+    public SpriteRenderer counter2;
+
+    public SpriteRenderer counter3;
+
+    public SpriteRenderer counter4;
+
+    public SpriteRenderer counter5;
+
+    public SpriteRenderer playerHandRender1;
+
+    public SpriteRenderer playerHandRender2;
+
+    public SpriteRenderer playerHandRender3;
+
+    public SpriteRenderer playerHandRender4;
+
+    public SpriteRenderer playerHandRender5;
+
+    public Button swapButton;
+
+    void AddToDictionary()
+    {
+        combosSprites.Add("2-spades", cardSpades2);
+        combosSprites.Add("3-spades", cardSpades3);
+        combosSprites.Add("4-spades", cardSpades4);
+        combosSprites.Add("5-spades", cardSpades5);
+        combosSprites.Add("6-spades", cardSpades6);
+        combosSprites.Add("7-spades", cardSpades7);
+        combosSprites.Add("8-spades", cardSpades8);
+        combosSprites.Add("9-spades", cardSpades9);
+        combosSprites.Add("10-spades", cardSpades10);
+        combosSprites.Add("J-spades", cardSpadesJ);
+        combosSprites.Add("Q-spades", cardSpadesQ);
+        combosSprites.Add("K-spades", cardSpadesK);
+        combosSprites.Add("A-spades", cardSpadesA);
+
+        combosSprites.Add("2-diamonds", cardDiamonds2);
+        combosSprites.Add("3-diamonds", cardDiamonds3);
+        combosSprites.Add("4-diamonds", cardDiamonds4);
+        combosSprites.Add("5-diamonds", cardDiamonds5);
+        combosSprites.Add("6-diamonds", cardDiamonds6);
+        combosSprites.Add("7-diamonds", cardDiamonds7);
+        combosSprites.Add("8-diamonds", cardDiamonds8);
+        combosSprites.Add("9-diamonds", cardDiamonds9);
+        combosSprites.Add("10-diamonds", cardDiamonds10);
+        combosSprites.Add("J-diamonds", cardDiamondsJ);
+        combosSprites.Add("Q-diamonds", cardDiamondsQ);
+        combosSprites.Add("K-diamonds", cardDiamondsK);
+        combosSprites.Add("A-diamonds", cardDiamondsA);
+
+        combosSprites.Add("2-hearts", cardHearts2);
+        combosSprites.Add("3-hearts", cardHearts3);
+        combosSprites.Add("4-hearts", cardHearts4);
+        combosSprites.Add("5-hearts", cardHearts5);
+        combosSprites.Add("6-hearts", cardHearts6);
+        combosSprites.Add("7-hearts", cardHearts7);
+        combosSprites.Add("8-hearts", cardHearts8);
+        combosSprites.Add("9-hearts", cardHearts9);
+        combosSprites.Add("10-hearts", cardHearts10);
+        combosSprites.Add("J-hearts", cardHeartsJ);
+        combosSprites.Add("Q-hearts", cardHeartsQ);
+        combosSprites.Add("K-hearts", cardHeartsK);
+        combosSprites.Add("A-hearts", cardHeartsA);
+
+        combosSprites.Add("2-clubs", cardClubs2);
+        combosSprites.Add("3-clubs", cardClubs3);
+        combosSprites.Add("4-clubs", cardClubs4);
+        combosSprites.Add("5-clubs", cardClubs5);
+        combosSprites.Add("6-clubs", cardClubs6);
+        combosSprites.Add("7-clubs", cardClubs7);
+        combosSprites.Add("8-clubs", cardClubs8);
+        combosSprites.Add("9-clubs", cardClubs9);
+        combosSprites.Add("10-clubs", cardClubs10);
+        combosSprites.Add("J-clubs", cardClubsJ);
+        combosSprites.Add("Q-clubs", cardClubsQ);
+        combosSprites.Add("K-clubs", cardClubsK);
+        combosSprites.Add("A-clubs", cardClubsA);
+    }
+
+    public void Swap()
+    {
+        AddToDictionary();
+        anteValue = anteSliderMarkers[(int)anteSlider.value];
+        balance = int.Parse(balanceText.text);
+            if (balance >= anteValue)
+            {
+                if (counter1.gameObject.activeSelf)
+                {
+                    balance -= anteValue;
+                    balanceText.text = string.Format("{0}", balance);
+                swapButton.interactable= false;
+                while (true)
+                {
+                    randomCard = Random.Range(0, 13);
+                    randomSuit = Random.Range(0, 4);
+                    combo = cards[randomCard] + "-" + suit[randomSuit];
+                    if (IsComboExists(combo, AnteButtonScript.pickedCards))
+                    {
+                        Debug.Log("Povtor2:" + combo);
+                        continue;
+                    }
+                    break;
+                }   
+                AnteButtonScript.pickedCards[0] = combo;
+                playerHandRender1.sprite = combosSprites[AnteButtonScript.pickedCards[0]];
+                    }
+                if (counter2.gameObject.activeSelf)
+                {
+                    balance -= anteValue;
+                    balanceText.text = string.Format("{0}", balance);
+                swapButton.interactable= false;
+                while (true)
+                    {
+                        randomCard = Random.Range(0, 13);
+                        randomSuit = Random.Range(0, 4);
+                        combo = cards[randomCard] + "-" + suit[randomSuit];
+                        if (IsComboExists(combo, AnteButtonScript.pickedCards))
+                        {
+                            Debug.Log("Povtor2:" + combo);
+                            continue;
+                        }
+                        break;
+                    }
+                    AnteButtonScript.pickedCards[1] = combo;
+                    playerHandRender2.sprite = combosSprites[AnteButtonScript.pickedCards[1]];
+                }
+                if (counter3.gameObject.activeSelf)
+                {
+                    balance -= anteValue;
+                    balanceText.text = string.Format("{0}", balance);
+                    swapButton.interactable = false;
+                while (true)
+                    {
+                        randomCard = Random.Range(0, 13);
+                        randomSuit = Random.Range(0, 4);
+                        combo = cards[randomCard] + "-" + suit[randomSuit];
+                        if (IsComboExists(combo, AnteButtonScript.pickedCards))
+                        {
+                            Debug.Log("Povtor2:" + combo);
+                            continue;
+                        }
+                        break;
+                    }
+                    AnteButtonScript.pickedCards[2] = combo;
+                    playerHandRender3.sprite = combosSprites[AnteButtonScript.pickedCards[2]];
+                }
+                if (counter4.gameObject.activeSelf)
+                {
+                    balance -= anteValue;
+                    balanceText.text = string.Format("{0}", balance);
+                swapButton.interactable= false;
+                while (true)
+                    {
+                        randomCard = Random.Range(0, 13);
+                        randomSuit = Random.Range(0, 4);
+                        combo = cards[randomCard] + "-" + suit[randomSuit];
+                        if (IsComboExists(combo, AnteButtonScript.pickedCards))
+                        {
+                            Debug.Log("Povtor2:" + combo);
+                            continue;
+                        }
+                        break;
+                    }
+                    AnteButtonScript.pickedCards[3] = combo;
+                    playerHandRender4.sprite = combosSprites[AnteButtonScript.pickedCards[3]];
+                }
+                if (counter5.gameObject.activeSelf)
+                {
+                    balance -= anteValue;
+                    balanceText.text = string.Format("{0}", balance);
+                swapButton.interactable= false;
+                while (true)
+                    {
+                        randomCard = Random.Range(0, 13);
+                        randomSuit = Random.Range(0, 4);
+                        combo = cards[randomCard] + "-" + suit[randomSuit];
+                        if (IsComboExists(combo, AnteButtonScript.pickedCards))
+                        {
+                            Debug.Log("Povtor2:" + combo);
+                            continue;
+                        }
+                        break;
+                    }
+                    AnteButtonScript.pickedCards[4] = combo;
+                    playerHandRender5.sprite = combosSprites[AnteButtonScript.pickedCards[4]];
+                }
+            }
+        combosSprites.Clear();
+    }
+    bool IsComboExists(string combo, string[] array)
+    {
+        foreach (string str in array)
+        {
+            if (str == combo)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}
