@@ -11,7 +11,7 @@ public class CardChoise : MonoBehaviour
     private bool isChoise;
     public void OnMouseDown()
     {
-        if (isChoise == true)
+        if (myCounter.gameObject.activeSelf)
         {
             myCounter.gameObject.SetActive(false);
             isChoise = false;

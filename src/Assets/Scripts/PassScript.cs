@@ -243,6 +243,7 @@ public class PassScript : MonoBehaviour
         playerHandRender5.sprite = startSpritePlayer;
 
         AnteButtonScript.pickedCards = new string[] { "not", "not", "not", "not", "not", "not" };
+        pickedCards = new string[] { "not", "not", "not", "not" };
         swapAllButton.interactable= true;
         swapButton.interactable= true;
     }
