@@ -158,8 +158,12 @@ public class GameTests
     [InlineData("8-clubs 8-diamonds 3-hearts 5-spades Q-hearts", Nothing, 1)]
     [InlineData("A-clubs K-diamonds 3-hearts 5-spades 8-hearts", Nothing, 1)]
     [InlineData("8-clubs 8-diamonds 3-hearts 5-spades Q-hearts", "4-clubs 4-hearts 9-spades 9-diamonds 2-clubs", 0)]
-    [InlineData("8-clubs 8-diamonds 3-hearts 5-spades K-hearts", "4-clubs 4-hearts 6-spades 9-diamonds Q-clubs", 1)]
-    [InlineData("8-clubs 8-diamonds 3-hearts 5-spades Q-hearts", "4-clubs 4-hearts 6-spades 9-diamonds K-clubs", 0)]
+    [InlineData("8-clubs 8-diamonds 3-hearts 5-spades Q-hearts", "4-clubs 4-hearts 6-spades 9-diamonds K-clubs", 1)]
+    [InlineData("4-clubs 4-hearts 6-spades 9-diamonds K-clubs", "8-clubs 8-diamonds 3-hearts 5-spades Q-hearts", 0)]
+    [InlineData("6-clubs 6-diamonds 10-hearts 10-spades 3-hearts", "4-clubs 4-hearts 9-spades 9-diamonds K-clubs", 2)]
+    [InlineData("Q-clubs Q-diamonds Q-hearts 3-spades 8-diamonds", "5-clubs 5-hearts 5-spades 9-diamonds K-clubs", 3)]
+    [InlineData("5-clubs 5-diamonds 5-hearts K-spades K-clubs", "4-clubs 4-hearts 4-spades A-diamonds A-clubs", 7)]
+    [InlineData("3-clubs 3-diamonds 3-hearts 3-spades 8-hearts", "2-clubs 2-hearts 2-spades 2-diamonds K-clubs", 20)]
     public void BetPaysByTheRanksOfTheHands(string player, string dealer, int rate)
     {
         table.Command("ante");

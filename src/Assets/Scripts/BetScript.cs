@@ -403,7 +403,7 @@ public class BetScript : MonoBehaviour
             }
             if (counter == 4)
             {
-                bonus = bubbleSortArray[4];
+                bonus = cardsValue[newHand2[i]];
                 return true;
             }
         }
@@ -422,7 +422,7 @@ public class BetScript : MonoBehaviour
         int[] bubbleSortArray = BubbleSort(newHand2);
         if (isPair(hand, out int firstBonus) && isTriple(hand, out int secondBonus))
         {
-            bonus = bubbleSortArray[4];
+            bonus = secondBonus;
             return true;
         }
         return false;
@@ -492,7 +492,7 @@ public class BetScript : MonoBehaviour
             }
             if (counter == 3)
             {
-                bonus = bubbleSortArray[4];
+                bonus = cardsValue[newHand2[i]];
                 return true;
             }
         }
@@ -526,7 +526,7 @@ public class BetScript : MonoBehaviour
             }
             if (twoTimesCounter == 3)
             {
-                bonus = bubbleSortArray[4];
+                bonus = bubbleSortArray[3];
                 return true;
             }
 
@@ -557,7 +557,7 @@ public class BetScript : MonoBehaviour
             }
             if (counter == 2)
             {
-                bonus = bubbleSortArray[4];
+                bonus = cardsValue[newHand2[i]];
                 return true;
             }
         }
