@@ -403,7 +403,7 @@ public class BetScript : MonoBehaviour
             }
             if (counter == 4)
             {
-                bonus = cardsValue[newHand2[i]];
+                bonus = bubbleSortArray[2];
                 return true;
             }
         }
@@ -422,7 +422,7 @@ public class BetScript : MonoBehaviour
         int[] bubbleSortArray = BubbleSort(newHand2);
         if (isPair(hand, out int firstBonus) && isTriple(hand, out int secondBonus))
         {
-            bonus = secondBonus;
+            bonus = bubbleSortArray[2];
             return true;
         }
         return false;
@@ -492,7 +492,7 @@ public class BetScript : MonoBehaviour
             }
             if (counter == 3)
             {
-                bonus = cardsValue[newHand2[i]];
+                bonus = bubbleSortArray[2];
                 return true;
             }
         }
@@ -544,7 +544,6 @@ public class BetScript : MonoBehaviour
             var tempArray = newHand2[i].Split('-');
             newHand2[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
         for (int i = 0; i < 5; i++)
         {
             int counter = 0;
