@@ -173,12 +173,12 @@ public class AnteButtonScript : MonoBehaviour
     string[] OpenPlayerCards()
     {
         int j = 0;
-        while ((IsComboExists("not", pickedCards)) == true)
+        while (IsComboExists("not", pickedCards))
         {
            randomCard = Random.Range(0, 13);
            randomSuit = Random.Range(0, 4);
            combo = cards[randomCard] + "-" + suit[randomSuit];
-           if ((IsComboExists(combo, pickedCards)) == true || (IsComboExists(combo, pickedCards)) == true)
+           if (IsComboExists(combo, pickedCards))
                 {
                 Debug.Log("Povtor2:" + combo);
                     continue;
