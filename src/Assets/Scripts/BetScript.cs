@@ -208,11 +208,11 @@ public class BetScript : MonoBehaviour
         balanceText.text = string.Format("{0}", balance);
         int playerComboRate;
 
-        if (isFlashRoyal(playerHand))
+        if (isRoyalFlush(playerHand))
         {
             playerBonusRate = 10;
             playerComboRate = 100;
-        } else if (isStreetFlash(playerHand, out playerBonus))
+        } else if (isStraightFlush(playerHand, out playerBonus))
         {
             playerBonusRate = 9;
             playerComboRate = 50;
@@ -224,11 +224,11 @@ public class BetScript : MonoBehaviour
         {
             playerBonusRate = 7;
             playerComboRate = 7;
-        } else if (isFlash(playerHand, out playerBonus))
+        } else if (isFlush(playerHand, out playerBonus))
         {
             playerBonusRate = 6;
             playerComboRate = 5;
-        } else if (isStreet(playerHand, out playerBonus))
+        } else if (isStraight(playerHand, out playerBonus))
         {
             playerBonusRate = 5;
             playerComboRate = 4;
@@ -255,10 +255,10 @@ public class BetScript : MonoBehaviour
             playerComboRate = 1;
         }
 
-        if (isFlashRoyal(dillerHand))
+        if (isRoyalFlush(dillerHand))
         {
             dillerBonusRate = 10;
-        } else if (isStreetFlash(dillerHand, out dillerBonus))
+        } else if (isStraightFlush(dillerHand, out dillerBonus))
         {
             dillerBonusRate = 9;
         } else if (isFour(dillerHand, out dillerBonus))
@@ -267,10 +267,10 @@ public class BetScript : MonoBehaviour
         } else if (isFullHouse(dillerHand, out dillerBonus))
         {
             dillerBonusRate = 7;
-        } else if (isFlash(dillerHand, out dillerBonus))
+        } else if (isFlush(dillerHand, out dillerBonus))
         {
             dillerBonusRate = 6;
-        } else if (isStreet(dillerHand, out dillerBonus))
+        } else if (isStraight(dillerHand, out dillerBonus))
         {
             dillerBonusRate = 5;
         } else if (isTriple(dillerHand, out dillerBonus))
@@ -328,7 +328,7 @@ public class BetScript : MonoBehaviour
 
     }
 
-    private bool isFlashRoyal (string[] hand)
+    private bool isRoyalFlush (string[] hand)
     {
         if (IsComboExists("10-clubs", hand) && IsComboExists("J-clubs", hand) && IsComboExists("Q-clubs", hand) && IsComboExists("K-clubs", hand) && IsComboExists("A-clubs", hand))
         {
@@ -350,7 +350,7 @@ public class BetScript : MonoBehaviour
         }
     }
 
-    private bool isStreetFlash (string[] hand, out int bonus)
+    private bool isStraightFlush (string[] hand, out int bonus)
     {
         bonus = 0;
         string[] newHand1 = (string[])hand.Clone();
@@ -427,7 +427,7 @@ public class BetScript : MonoBehaviour
         }
         return false;
     }
-    private bool isFlash (string[] hand, out int bonus)
+    private bool isFlush (string[] hand, out int bonus)
     {
         string[] newHand1 = (string[])hand.Clone();
         string[] newHand2 = (string[])hand.Clone();
@@ -450,7 +450,7 @@ public class BetScript : MonoBehaviour
         bonus = bubbleSortArray[4];
         return true;
     }
-    private bool isStreet (string[] hand, out int bonus)
+    private bool isStraight (string[] hand, out int bonus)
     {
         string[] newHand2 = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
