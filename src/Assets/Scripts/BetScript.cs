@@ -353,18 +353,18 @@ public class BetScript : MonoBehaviour
     private bool isStraightFlush (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand1 = (string[])hand.Clone();
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
+        string[] suits = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand1[i].Split('-');
-            newHand1[i] = tempArray[0];
-            newHand2[i] = tempArray[1];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
+            suits[i] = tempArray[1];
         }
-        int[] bubbleSortArray = BubbleSort(newHand1);
+        int[] bubbleSortArray = BubbleSort(ranks);
         for (int i = 1; i < 5; i++)
         {
-            if (newHand2[0] != newHand2[i])
+            if (suits[0] != suits[i])
             {
                 return false;
             }
@@ -384,19 +384,19 @@ public class BetScript : MonoBehaviour
     private bool isFour (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
         for (int i = 0; i < 5; i++)
         {
             int counter = 0;
             for (int j = 0; j < 5; j++)
             {
-                if (newHand2[i] == newHand2[j])
+                if (ranks[i] == ranks[j])
                 {
                     counter++;
                 }
@@ -413,13 +413,13 @@ public class BetScript : MonoBehaviour
     private bool isFullHouse (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
         if (isPair(hand, out int firstBonus) && isTriple(hand, out int secondBonus))
         {
             bonus = bubbleSortArray[2];
@@ -429,19 +429,19 @@ public class BetScript : MonoBehaviour
     }
     private bool isFlush (string[] hand, out int bonus)
     {
-        string[] newHand1 = (string[])hand.Clone();
-        string[] newHand2 = (string[])hand.Clone();
+        string[] suits = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand1[i].Split('-');
-            newHand1[i] = tempArray[1];
-            newHand2[i] = tempArray[0];
+            var tempArray = suits[i].Split('-');
+            suits[i] = tempArray[1];
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
 
         for (int i = 1; i < 5; i++)
         {
-            if (newHand1[0] != newHand1[i])
+            if (suits[0] != suits[i])
             {
                 bonus = 0;
                 return false;
@@ -452,13 +452,13 @@ public class BetScript : MonoBehaviour
     }
     private bool isStraight (string[] hand, out int bonus)
     {
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
         for (int i = 0; i < 4; i++)
         {
             if (bubbleSortArray[i] + 1 != bubbleSortArray[i + 1])
@@ -473,19 +473,19 @@ public class BetScript : MonoBehaviour
     private bool isTriple (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
         for (int i = 0; i < 5; i++)
         {
             int counter = 0;
             for (int j = 0; j < 5; j++)
             {
-                if (newHand2[i] == newHand2[j])
+                if (ranks[i] == ranks[j])
                 {
                     counter++;
                 }
@@ -501,20 +501,20 @@ public class BetScript : MonoBehaviour
     private bool isTwoPair (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        int[] bubbleSortArray = BubbleSort(newHand2);
+        int[] bubbleSortArray = BubbleSort(ranks);
         int twoTimesCounter = 0;
         for (int i = 0; i < 5; i++)
         {
             int counter = 0;
             for (int j = 0; j < 5; j++)
             {
-                if (newHand2[i] == newHand2[j])
+                if (ranks[i] == ranks[j])
                 {
                     counter++;
                 }
@@ -538,25 +538,25 @@ public class BetScript : MonoBehaviour
     private bool isPair (string[] hand, out int bonus)
     {
         bonus = 0;
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
         for (int i = 0; i < 5; i++)
         {
             int counter = 0;
             for (int j = 0; j < 5; j++)
             {
-                if (newHand2[i] == newHand2[j])
+                if (ranks[i] == ranks[j])
                 {
                     counter++;
                 }
             }
             if (counter == 2)
             {
-                bonus = cardsValue[newHand2[i]];
+                bonus = cardsValue[ranks[i]];
                 return true;
             }
         }
@@ -564,13 +564,13 @@ public class BetScript : MonoBehaviour
     }
     private bool isLow (string[] hand)
     {
-        string[] newHand2 = (string[])hand.Clone();
+        string[] ranks = (string[])hand.Clone();
         for (int i = 0; i < 5; i++)
         {
-            var tempArray = newHand2[i].Split('-');
-            newHand2[i] = tempArray[0];
+            var tempArray = ranks[i].Split('-');
+            ranks[i] = tempArray[0];
         }
-        if (IsComboExists("K", newHand2) && IsComboExists("A", newHand2))
+        if (IsComboExists("K", ranks) && IsComboExists("A", ranks))
         {
             return true;
         }
