@@ -420,7 +420,7 @@ public class BetScript : MonoBehaviour
             ranks[i] = tempArray[0];
         }
         int[] bubbleSortArray = BubbleSort(ranks);
-        if (isPair(hand, out int firstBonus) && isTriple(hand, out int secondBonus))
+        if (isPair(hand, out _) && isTriple(hand, out _))
         {
             bonus = bubbleSortArray[2];
             return true;
